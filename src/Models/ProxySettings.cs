@@ -1,0 +1,76 @@
+namespace SolraDex.ESuite.PbD.TsId.Models
+{
+	public class ProxySettings
+	{
+		public ProxySettings(string proxyUrl, string userName, string userPassword, ProxyType proxyType, ProxyAuthorizationType proxyAuthorizationType)
+		{
+			this.ProxyUrl = proxyUrl;
+			this.UserName = userName;
+			this.UserPassword = userPassword;
+			this.ProxyType = proxyType;
+			this.ProxyAuthorizationType = proxyAuthorizationType;
+		}
+
+		internal ProxySettings(Interop.ProxySettings proxySettings)
+		{
+			this.ProxyUrl = proxySettings.ProxyUrl;
+			this.UserName = proxySettings.UserName;
+			this.UserPassword = proxySettings.UserPassword;
+			this.ProxyType = (ProxyType)proxySettings.ProxyType;
+			this.ProxyAuthorizationType = (ProxyAuthorizationType)proxySettings.ProxyAuthorizationType;
+		}
+
+		public string ProxyUrl { get; private set; }
+		public string UserName { get; private set; }
+		public string UserPassword { get; private set; }
+		public ProxyType ProxyType { get; private set; }
+		public ProxyAuthorizationType ProxyAuthorizationType { get; private set; }
+
+		internal uint GetConvertedProxyAuthorizationType()
+		{
+			uint result = 0;		// None
+
+			switch (ProxyAuthorizationType)
+			{
+				case ProxyAuthorizationType.Basic:
+					result = 1;
+					break;
+
+				case ProxyAuthorizationType.Digest:
+					result = 2;
+					break;
+
+				case ProxyAuthorizationType.Digest_IE:
+					result = 16;
+					break;
+
+				case ProxyAuthorizationType.Negotiate:
+					result = 4;
+					break;
+
+				case ProxyAuthorizationType.None:
+					result = 0;
+					break;
+
+				case ProxyAuthorizationType.Ntlm:
+					result = 8;
+					break;
+
+				case ProxyAuthorizationType.Ntlm_WB:
+					result = 32;
+					break;
+
+				case ProxyAuthorizationType.Only:
+					result = 2147483648;
+					break;
+			}
+
+			return result;
+		}
+
+		internal tsidclnt.curl_proxytype GetConvertedProxyType()
+		{
+			return ((tsidclnt.curl_proxytype)this.ProxyType);
+		}
+	}
+}
