@@ -173,19 +173,19 @@ namespace SolraDex.ESuite.PbD.TsId
         public bool IsOnlineAuthenticationAvailable()
         {
             bool retVal = false;
-            log.WriteLine("Begin CheckService");
+            log?.WriteLine("Begin CheckService");
             tsidclnt.RESULT result = tsidclnt.CheckService();
-            log.WriteLine("End CheckService - result =" + result);
+            log?.WriteLine("End CheckService - result =" + result);
 
             if (result == tsidclnt.RESULT.TSID_OK)
             {
                 retVal = true;
-                log.WriteLine("OnlineAuthenticationAvailable = True");
+                log?.WriteLine("OnlineAuthenticationAvailable = True");
             }
             else
             {
                 retVal = false;
-                log.WriteLine("OnlineAuthenticationAvailable = False");
+                log?.WriteLine("OnlineAuthenticationAvailable = False");
             }
             return retVal;
         }

@@ -70,7 +70,36 @@ namespace SolraDex.ESuite.PbD.TsId.Models
 
 		internal tsidclnt.curl_proxytype GetConvertedProxyType()
 		{
-			return ((tsidclnt.curl_proxytype)this.ProxyType);
+			tsidclnt.curl_proxytype result = tsidclnt.curl_proxytype.CURLPROXY_HTTP;		// Http
+
+			switch (ProxyType)
+			{
+				case ProxyType.Http_1_0:
+					result = tsidclnt.curl_proxytype.CURLPROXY_HTTP_1_0;
+					break;
+
+				case ProxyType.Https:
+					result = tsidclnt.curl_proxytype.CURLPROXY_HTTPS;
+					break;
+
+				case ProxyType.Socks4:
+					result = tsidclnt.curl_proxytype.CURLPROXY_SOCKS4;
+					break;
+
+				case ProxyType.Socks5:
+					result = tsidclnt.curl_proxytype.CURLPROXY_SOCKS5;
+					break;
+
+				case ProxyType.Soscks4A:
+					result = tsidclnt.curl_proxytype.CURLPROXY_SOCKS4A;
+					break;
+
+				case ProxyType.Soscks5_Hostname:
+					result = tsidclnt.curl_proxytype.CURLPROXY_SOCKS5_HOSTNAME;
+					break;
+			}
+
+			return result;
 		}
 	}
 }
