@@ -69,7 +69,7 @@ namespace SolraDex.ESuite.PbD.TsId
 
                 log.Close();
             }
-            catch (TsIdException ex)
+            catch (Exception ex)
             {
                 log.WriteLine("ERRORE autenticazione utente " + credential.Name + ": " + ex.Message);
 

@@ -60,6 +60,7 @@ namespace SolraDex.ESuite.PbD.TsId.Interop
                 if (authentication != null)
                 {
                     authentication.OnStage = value;
+                    onStage = value;
                 }
                 else
                 {
