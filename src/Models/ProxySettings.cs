@@ -28,40 +28,40 @@ namespace SolraDex.ESuite.PbD.TsId.Models
 
 		internal uint GetConvertedProxyAuthorizationType()
 		{
-			uint result = 0;		// None
+			uint result = tsidclnt.CURLAUTH_NONE;
 
 			switch (ProxyAuthorizationType)
 			{
 				case ProxyAuthorizationType.Basic:
-					result = 1;
+					result = tsidclnt.CURLAUTH_BASIC;
 					break;
 
 				case ProxyAuthorizationType.Digest:
-					result = 2;
+					result = tsidclnt.CURLAUTH_DIGEST;
 					break;
 
 				case ProxyAuthorizationType.Digest_IE:
-					result = 16;
+					result = tsidclnt.CURLAUTH_DIGEST_IE;
 					break;
 
 				case ProxyAuthorizationType.Negotiate:
-					result = 4;
+					result = tsidclnt.CURLAUTH_NEGOTIATE;
 					break;
 
 				case ProxyAuthorizationType.None:
-					result = 0;
+					result = tsidclnt.CURLAUTH_NONE;
 					break;
 
 				case ProxyAuthorizationType.Ntlm:
-					result = 8;
+					result = tsidclnt.CURLAUTH_NTLM;
 					break;
 
 				case ProxyAuthorizationType.Ntlm_WB:
-					result = 32;
+					result = tsidclnt.CURLAUTH_NTLM_WB;
 					break;
 
 				case ProxyAuthorizationType.Only:
-					result = 2147483648;
+					result = tsidclnt.CURLAUTH_ONLY;
 					break;
 			}
 
@@ -70,7 +70,7 @@ namespace SolraDex.ESuite.PbD.TsId.Models
 
 		internal tsidclnt.curl_proxytype GetConvertedProxyType()
 		{
-			tsidclnt.curl_proxytype result = tsidclnt.curl_proxytype.CURLPROXY_HTTP;		// Http
+			tsidclnt.curl_proxytype result = tsidclnt.curl_proxytype.CURLPROXY_HTTP;
 
 			switch (ProxyType)
 			{
