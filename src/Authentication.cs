@@ -227,7 +227,7 @@ namespace SolraDex.ESuite.PbD.TsId
                                                                     applicationCredential.Code,
                                                                     userCredential.Name,
                                                                     userCredential.Password,
-                                                                    "UserCode",
+                                                                    tsidclnt.DATA_USER_CODE,
                                                                     sb,
                                                                     (uint)sb.Capacity
                                                                     );
@@ -243,7 +243,7 @@ namespace SolraDex.ESuite.PbD.TsId
                                                     applicationCredential.Code,
                                                     userCredential.Name,
                                                     userCredential.Password,
-                                                    "Name",
+                                                    tsidclnt.DATA_NAME,
                                                     sb,
                                                     (uint)sb.Capacity
                                                     );
@@ -257,7 +257,7 @@ namespace SolraDex.ESuite.PbD.TsId
                                                 applicationCredential.Code,
                                                 userCredential.Name,
                                                 userCredential.Password,
-                                                "Surname",
+                                                tsidclnt.DATA_SURNAME,
                                                 sb,
                                                 (uint)sb.Capacity
                                                 );
@@ -271,7 +271,7 @@ namespace SolraDex.ESuite.PbD.TsId
                                                 applicationCredential.Code,
                                                 userCredential.Name,
                                                 userCredential.Password,
-                                                "Token",
+                                                tsidclnt.DATA_TOKEN,
                                                 sb,
                                                 (uint)sb.Capacity
                                                 );
@@ -285,7 +285,7 @@ namespace SolraDex.ESuite.PbD.TsId
                                                 applicationCredential.Code,
                                                 userCredential.Name,
                                                 userCredential.Password,
-                                                "SessionToken",
+                                                tsidclnt.DATA_SESSION_TOKEN,
                                                 sb,
                                                 (uint)sb.Capacity
                                                 );
@@ -299,7 +299,7 @@ namespace SolraDex.ESuite.PbD.TsId
                                                 applicationCredential.Code,
                                                 userCredential.Name,
                                                 userCredential.Password,
-                                                "Email",
+                                                tsidclnt.DATA_EMAIL,
                                                 sb,
                                                 (uint)sb.Capacity
                                                 );
