@@ -28,10 +28,7 @@ namespace SolraDex.ESuite.PbD.TsId
             set
             {
                 this.onStage = value;
-                int onstage = 0;
-                if (this.onStage)
-                    onstage = 1;
-                tsidclnt.SetConfig(tsidclnt.FLAGS.USE_STAGE, onstage);
+                tsidclnt.SetConfig(tsidclnt.FLAGS.USE_STAGE, this.onStage ? 1 : 0);
             }
         }
 
