@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using SolraDex.ESuite.PbD.TsId.Interop;
-
 namespace SolraDex.ESuite.PbD.TsId.Interop
 {
     [ComVisible(true)]

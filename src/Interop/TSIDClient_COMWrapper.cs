@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Security.Policy;
 using SolraDex.ESuite.PbD.TsId.Models;
-using SolraDex.ESuite.PbD.TsId.Diagnostic;
 
-#region Basic
 #if INTEROP
 namespace SolraDex.ESuite.PbD.TsId.Interop
 {
@@ -25,9 +22,6 @@ namespace SolraDex.ESuite.PbD.TsId.Interop
 	}
 }
 #endif
-#endregion Basic
-
-#region Intermediate
 
 #if INTEROP
 namespace SolraDex.ESuite.PbD.TsId.Interop
@@ -51,9 +45,6 @@ namespace SolraDex.ESuite.PbD.TsId.Interop
 }
 #endif
 
-#endregion Intermediate
-
-#region Complete
 #if INTEROP
 namespace SolraDex.ESuite.PbD.TsId.Interop
 {
@@ -75,9 +66,7 @@ namespace SolraDex.ESuite.PbD.TsId.Interop
 	}
 }
 #endif
-#endregion Complete
 
-#region CompleteImplementation
 #if INTEROP
 namespace SolraDex.ESuite.PbD.TsId.Interop
 {
@@ -99,8 +88,6 @@ namespace SolraDex.ESuite.PbD.TsId.Interop
 	}
 }
 #endif
-
-#endregion CompleteImplementation
 
 #region Enums
 
